@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DirectorySlicer;
+using Xunit;
+
+/// <summary>
+/// Drives Form1 as a user does: texts into the boxes, START pressed, dialogs closed by a timer.
+/// </summary>
+public class Form1Tests : IDisposable
+{
+    private readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+    private readonly Form1 form = new Form1();
+    private readonly HashSet<Form> dialogs = new HashSet<Form>();
+    private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+
+    /// <summary>Every dialog the job opens is recorded and closed, as a user would.</summary>
+    public Form1Tests()
+    {
+        Directory.CreateDirectory(dir);
+        form.Show();
+        closer.Tick += (s, e) =>
+        {
+            foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+            {
+                dialogs.Add(open);
+                open.Close();
+            }
+        };
+        closer.Start();
+    }
+
+    public void Dispose()
+    {
+        closer.Stop();
+        form.Close();
+        Directory.Delete(dir, true);
+    }
+
+    private T Find<T>(string name) where T : Control
+    {
+        return (T)form.Controls.Find(name, true)[0];
+    }
+
+    private string Write(string path, int size)
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        File.WriteAllBytes(path, Enumerable.Range(0, size).Select(i => (byte)(i % 251 + size)).ToArray());
+        return path;
+    }
+
+    private void Enter(string source, string dest, string size)
+    {
+        Find<TextBox>("textBox_sourcePath").Text = source;
+        Find<TextBox>("textBox_destPath").Text = dest;
+        Find<TextBox>("textBox_size").Text = size;
+    }
+
+    /// <summary>Presses START and pumps events until the form is idle again.</summary>
+    private void RunJob()
+    {
+        Button start = Find<Button>("button_START");
+        start.PerformClick();
+        DateTime until = DateTime.Now.AddSeconds(30);
+        while (start.Text != "START" && DateTime.Now < until)
+        {
+            Application.DoEvents();
+            Thread.Sleep(5);
+        }
+        AssertIdle();
+    }
+
+    private void AssertIdle()
+    {
+        Assert.Equal("START", Find<Button>("button_START").Text);
+        Assert.True(Find<Button>("button_START").Enabled);
+        Assert.True(Find<TextBox>("textBox_sourcePath").Enabled && Find<TextBox>("textBox_size").Enabled);
+        Assert.Equal(0, Find<ProgressBar>("progressBar").Value);
+    }
+
+    private string Log
+    {
+        get { return Find<TextBox>("textBox_log").Text; }
+    }
+
+    [Fact]
+    public void StartShowsReadyLogAndDisabledStart()
+    {
+        Assert.Contains("program ready", Log);
+        Assert.False(Find<Button>("button_START").Enabled);
+    }
+
+    [Fact]
+    public void InputsEnableStartOnlyWhenAllAreValid()
+    {
+        TextBox source = Find<TextBox>("textBox_sourcePath");
+        Enter(Path.Combine(dir, "missing"), dir, "1");
+        Assert.Equal(Color.OrangeRed, source.BackColor);
+        Assert.False(Find<Button>("button_START").Enabled);
+
+        source.Text = dir;
+        Assert.NotEqual(Color.OrangeRed, source.BackColor);
+        Assert.True(Find<Button>("button_START").Enabled);
+
+        Find<TextBox>("textBox_size").Text = "abc";
+        Assert.Equal(Color.OrangeRed, Find<TextBox>("textBox_size").BackColor);
+        Assert.False(Find<Button>("button_START").Enabled);
+
+        Find<TextBox>("textBox_size").Text = "2,5";
+        Assert.True(Find<Button>("button_START").Enabled);
+    }
+
+    [Fact]
+    public void PresetFillsSizeAndHandEditsResetIt()
+    {
+        ComboBox preset = Find<ComboBox>("dropdown_preset");
+        ComboBox unit = Find<ComboBox>("comboBox_KindOfSize");
+        preset.SelectedItem = "DVD-5 (4.7GB)";
+        Assert.Equal("4,7", Find<TextBox>("textBox_size").Text);
+        Assert.Equal("GB", unit.Text);
+        Assert.Equal("DVD-5 (4.7GB)", preset.Text);
+
+        Find<TextBox>("textBox_size").Text = "3";
+        Assert.Equal(0, preset.SelectedIndex);
+
+        preset.SelectedItem = "CD-80 (700MB)";
+        Assert.Equal("MB", unit.Text);
+        unit.SelectedIndex = 2;
+        Assert.Equal(0, preset.SelectedIndex);
+    }
+}
