@@ -26,9 +26,9 @@ namespace DirectorySlicer
             this.cutOff = sourceFolderPath;
 
             // The last non-empty path segment names the output folders, so "C:\\data\\music\\"
-            // gives "music_1", "music_2" and so on; a trailing backslash is dropped by
+            // gives "music_1", "music_2" and so on; a trailing separator is dropped by
             // RemoveEmptyEntries.
-            String[] folders = sourceFolderPath.Split("\\".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+            String[] folders = sourceFolderPath.Split(new char[] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
             this.partDirPrefix = folders[folders.Length-1];
 
             this.form = form;
@@ -61,10 +61,9 @@ namespace DirectorySlicer
             foreach(Bin bin in bins){
                 foreach(FileContainer file in bin.getFiles()) {
                     string location = file.getLocation();
-                    // Removing the source prefix leaves the path relative to the source folder;
-                    // Replace removes every occurrence, not only the leading one.
-                    location = location.Replace(cutOff, ""); 
-                    String[] locationArray = location.Split("\\".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                    // Removing the leading source prefix leaves the path relative to the source folder.
+                    location = location.Substring(cutOff.Length);
+                    String[] locationArray = location.Split(new char[] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
 
                     String relLocation = "";
                     if (locationArray.Length > 1)
@@ -73,7 +72,7 @@ namespace DirectorySlicer
                         // "\\a\\b\\x.txt" gives "a\\b\\", with the leading backslash stripped so
                         // Path.Combine does not treat it as rooted.
                         relLocation = location.Substring(0, location.Length - locationArray[locationArray.Length - 1].Length);
-                        if(relLocation[0]=="\\".ToCharArray()[0]) {
+                        if(relLocation[0]==Path.DirectorySeparatorChar) {
                             relLocation = relLocation.Substring(1);
                         }
                     }

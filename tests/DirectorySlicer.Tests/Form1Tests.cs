@@ -132,4 +132,71 @@ public class Form1Tests : IDisposable
         unit.SelectedIndex = 2;
         Assert.Equal(0, preset.SelectedIndex);
     }
+
+    [Fact]
+    public void CopySlicesLargestFirstIntoFirstPartWithRoom()
+    {
+        string source = Path.Combine(dir, "music");
+        string dest = Path.Combine(dir, "out");
+        Directory.CreateDirectory(dest);
+        // The source path stands again inside one file's path: only the leading one is cut off.
+        var expected = new Dictionary<string, string>
+        {
+            { Write(Path.Combine(source, "x.bin"), 600000), Path.Combine(dest, "music_1", "x.bin") },
+            { Write(Path.Combine(source, "a", "y.bin"), 500000), Path.Combine(dest, "music_2", "a", "y.bin") },
+            { Write(Path.Combine(source, "a", "b", "z.bin"), 400000), Path.Combine(dest, "music_1", "a", "b", "z.bin") },
+            { Write(Path.Combine(source, "a") + source + "/w.bin", 100000), Path.Combine(dest, "music_2", "a") + source + "/w.bin" },
+        };
+        Enter(source, dest, "1");
+
+        RunJob();
+
+        Assert.Contains("2 bins will be created", Log);
+        foreach (var pair in expected)
+        {
+            Assert.Equal(File.ReadAllBytes(pair.Key), File.ReadAllBytes(pair.Value));
+        }
+        Assert.Equal(4, Directory.GetFiles(dest, "*", SearchOption.AllDirectories).Length);
+        Assert.Equal(4, Find<ProgressBar>("progressBar").Maximum);
+        Assert.Equal(new[] { "Ready" }, dialogs.Select(d => d.Text));
+    }
+
+    [Fact]
+    public void PartSmallerThanLargestFileIsRefused()
+    {
+        string source = Path.Combine(dir, "music");
+        string dest = Path.Combine(dir, "out");
+        Directory.CreateDirectory(dest);
+        Write(Path.Combine(source, "x.bin"), 600000);
+        Enter(source, dest, "0,1");
+
+        RunJob();
+
+        Assert.Equal(new[] { "File larger than one part" }, dialogs.Select(d => d.Text));
+        Assert.Empty(Directory.GetFileSystemEntries(dest));
+    }
+
+    [Fact]
+    public void StopEndsTheRunningJob()
+    {
+        string source = Path.Combine(dir, "music");
+        string dest = Path.Combine(dir, "out");
+        Directory.CreateDirectory(dest);
+        Write(Path.Combine(source, "x.bin"), 1000);
+        Enter(source, dest, "1");
+        Button start = Find<Button>("button_START");
+
+        start.PerformClick();
+        Assert.Equal("stop", start.Text);
+        start.PerformClick();
+        for (int i = 0; i < 100; i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+
+        AssertIdle();
+        Assert.Empty(dialogs);
+        Assert.Empty(Directory.GetFileSystemEntries(dest));
+    }
 }
