@@ -162,6 +162,22 @@ public class Form1Tests : IDisposable
     }
 
     [Fact]
+    public void HardLinksShareTheOriginalsBytes()
+    {
+        string source = Path.Combine(dir, "photos");
+        string dest = Path.Combine(dir, "out");
+        Directory.CreateDirectory(dest);
+        string original = Write(Path.Combine(source, "a", "p.jpg"), 1000);
+        Enter(source, dest, "1");
+        Find<CheckBox>("checkBox_HardLinks").Checked = true;
+
+        RunJob();
+
+        File.AppendAllText(original, "appended");
+        Assert.Equal(File.ReadAllBytes(original), File.ReadAllBytes(Path.Combine(dest, "photos_1", "a", "p.jpg")));
+    }
+
+    [Fact]
     public void PartSmallerThanLargestFileIsRefused()
     {
         string source = Path.Combine(dir, "music");
