@@ -14,6 +14,8 @@ using Xunit;
 public class Form1Tests : IDisposable
 {
     private readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+    private readonly string source;
+    private readonly string dest;
     private readonly Form1 form = new Form1();
     private readonly HashSet<Form> dialogs = new HashSet<Form>();
     private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -21,7 +23,8 @@ public class Form1Tests : IDisposable
     /// <summary>Every dialog the job opens is recorded and closed, as a user would.</summary>
     public Form1Tests()
     {
-        Directory.CreateDirectory(dir);
+        source = Path.Combine(dir, "music");
+        dest = Directory.CreateDirectory(Path.Combine(dir, "out")).FullName;
         form.Show();
         closer.Tick += (s, e) =>
         {
@@ -97,13 +100,13 @@ public class Form1Tests : IDisposable
     [Fact]
     public void InputsEnableStartOnlyWhenAllAreValid()
     {
-        TextBox source = Find<TextBox>("textBox_sourcePath");
+        TextBox sourceBox = Find<TextBox>("textBox_sourcePath");
         Enter(Path.Combine(dir, "missing"), dir, "1");
-        Assert.Equal(Color.OrangeRed, source.BackColor);
+        Assert.Equal(Color.OrangeRed, sourceBox.BackColor);
         Assert.False(Find<Button>("button_START").Enabled);
 
-        source.Text = dir;
-        Assert.NotEqual(Color.OrangeRed, source.BackColor);
+        sourceBox.Text = dir;
+        Assert.NotEqual(Color.OrangeRed, sourceBox.BackColor);
         Assert.True(Find<Button>("button_START").Enabled);
 
         Find<TextBox>("textBox_size").Text = "abc";
@@ -136,9 +139,6 @@ public class Form1Tests : IDisposable
     [Fact]
     public void CopySlicesLargestFirstIntoFirstPartWithRoom()
     {
-        string source = Path.Combine(dir, "music");
-        string dest = Path.Combine(dir, "out");
-        Directory.CreateDirectory(dest);
         // The source path stands again inside one file's path: only the leading one is cut off.
         var expected = new Dictionary<string, string>
         {
@@ -164,9 +164,6 @@ public class Form1Tests : IDisposable
     [Fact]
     public void HardLinksShareTheOriginalsBytes()
     {
-        string source = Path.Combine(dir, "photos");
-        string dest = Path.Combine(dir, "out");
-        Directory.CreateDirectory(dest);
         string original = Write(Path.Combine(source, "a", "p.jpg"), 1000);
         Enter(source, dest, "1");
         Find<CheckBox>("checkBox_HardLinks").Checked = true;
@@ -174,15 +171,12 @@ public class Form1Tests : IDisposable
         RunJob();
 
         File.AppendAllText(original, "appended");
-        Assert.Equal(File.ReadAllBytes(original), File.ReadAllBytes(Path.Combine(dest, "photos_1", "a", "p.jpg")));
+        Assert.Equal(File.ReadAllBytes(original), File.ReadAllBytes(Path.Combine(dest, "music_1", "a", "p.jpg")));
     }
 
     [Fact]
     public void PartSmallerThanLargestFileIsRefused()
     {
-        string source = Path.Combine(dir, "music");
-        string dest = Path.Combine(dir, "out");
-        Directory.CreateDirectory(dest);
         Write(Path.Combine(source, "x.bin"), 600000);
         Enter(source, dest, "0,1");
 
@@ -195,9 +189,6 @@ public class Form1Tests : IDisposable
     [Fact]
     public void StopEndsTheRunningJob()
     {
-        string source = Path.Combine(dir, "music");
-        string dest = Path.Combine(dir, "out");
-        Directory.CreateDirectory(dest);
         Write(Path.Combine(source, "x.bin"), 1000);
         Enter(source, dest, "1");
         Button start = Find<Button>("button_START");
