@@ -27,9 +27,9 @@ namespace DirectorySlicer
 
             // The last non-empty path segment names the output folders, so "C:\\data\\music\\"
             // gives "music_1", "music_2" and so on; a trailing separator is dropped by
-            // RemoveEmptyEntries.
-            String[] folders = sourceFolderPath.Split(new char[] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
-            this.partDirPrefix = folders[folders.Length-1];
+            // RemoveEmptyEntries. A drive root "C:\\" gives "C_1", the root "/" just "_1".
+            String[] folders = sourceFolderPath.Split(new char[] { Path.DirectorySeparatorChar, Path.VolumeSeparatorChar }, StringSplitOptions.RemoveEmptyEntries);
+            this.partDirPrefix = folders.Length > 0 ? folders[folders.Length-1] : "";
 
             this.form = form;
 
@@ -145,10 +145,13 @@ namespace DirectorySlicer
         private static extern bool CreateHardLink(string lpFileName, string lpExistingFileName, System.IntPtr IpSecurityAttributes);
         /// <summary>
         /// Argument order is reversed relative to the Win32 call: the new link name comes first
-        /// there. The boolean result is discarded.
+        /// there. A link that cannot be made throws, as File.Copy does, and ends the job.
         /// </summary>
         public static void erstelleLink(string quelle, string ziel) {
-            CreateHardLink(ziel, quelle, System.IntPtr.Zero);
+            if (! CreateHardLink(ziel, quelle, System.IntPtr.Zero))
+            {
+                throw new IOException("hard link \"" + ziel + "\" to \"" + quelle + "\" could not be made");
+            }
         }
     }
 }

@@ -67,31 +67,42 @@ namespace DirectorySlicer
 
         private void button1_sourceFolder_Click(object sender, EventArgs e)
         {
-            folderBrowserDialog1.ShowDialog();
-            textBox_sourcePath.Text = folderBrowserDialog1.SelectedPath;
+            if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+            {
+                textBox_sourcePath.Text = folderBrowserDialog1.SelectedPath;
+            }
         }
         private void button_destFolder_Click(object sender, EventArgs e)
         {
-            folderBrowserDialog2.ShowDialog();
-            textBox_destPath.Text = folderBrowserDialog2.SelectedPath;
+            if (folderBrowserDialog2.ShowDialog() == DialogResult.OK)
+            {
+                textBox_destPath.Text = folderBrowserDialog2.SelectedPath;
+            }
         }
 
         /// <summary>
         /// Hard links are offered only when both paths sit on the same drive letter and that drive
-        /// is NTFS, since a hard link cannot cross volumes.
+        /// is NTFS, since a hard link cannot cross volumes. A network share or a relative path
+        /// names no drive, so it is not offered there.
         /// </summary>
         private void sourceOrPathChanged(object sender, EventArgs e)
         {
             if (!(textBox_sourcePath.Text == "" || textBox_destPath.Text == "") &&
                 textBox_sourcePath.Text.ToUpper()[0] == textBox_destPath.Text.ToUpper()[0])
             {
-                DriveInfo info = new DriveInfo("" + textBox_sourcePath.Text[0]);
-                String format = info.DriveFormat.ToString();
-                if (format == "NTFS")
+                try
                 {
-                    checkBox_HardLinks.Enabled = true;
-                    checkBox_HardLinks.Checked = true;
-                    return;
+                    DriveInfo info = new DriveInfo("" + textBox_sourcePath.Text[0]);
+                    String format = info.DriveFormat.ToString();
+                    if (format == "NTFS")
+                    {
+                        checkBox_HardLinks.Enabled = true;
+                        checkBox_HardLinks.Checked = true;
+                        return;
+                    }
+                }
+                catch (Exception)
+                {
                 }
             }
             checkBox_HardLinks.Enabled = false;
@@ -290,7 +301,10 @@ namespace DirectorySlicer
                 this.textBox_size.Enabled = true;
                 this.dropdown_preset.Enabled = true;
                 this.comboBox_KindOfSize.Enabled = true;
-                this.checkBox_HardLinks.Enabled = true;
+                // Offered again only where the paths allow links, keeping the user's choice.
+                bool hardLinks = this.checkBox_HardLinks.Checked;
+                sourceOrPathChanged(sender, e);
+                this.checkBox_HardLinks.Checked = hardLinks && this.checkBox_HardLinks.Enabled;
                 
                 Logger.Log("--------------------------------------------------------------------------------");
             }

@@ -100,7 +100,19 @@ namespace DirectorySlicer
 
             Object[] msg2 = new Object[1] { "calculating partitions..." };
             form.Invoke(new Logger.UpdateLogCallback(Logger.Log), msg2);
-            binPacker.binPackAndCopy();
+            // A file that cannot be copied or linked (gone since the scan, unreadable, no room)
+            // ends the job with an error instead of the ready dialog.
+            try
+            {
+                binPacker.binPackAndCopy();
+            }
+            catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException)
+            {
+                Object[] msgErr = new Object[1] { "ERROR: " + ex.Message };
+                form.Invoke(new Logger.UpdateLogCallback(Logger.Log), msgErr);
+                form.Invoke(new Form1.button_START_Click_CALL(form.button_START_Click), null, null);
+                return;
+            }
             Object[] msg3 = new Object[4] { resources.GetString("readyDialog_Text"), resources.GetString("readyDialog_Heading"), MessageBoxButtons.OK, MessageBoxIcon.Information };
             form.Invoke(new Form1.showMessageBoxCALL(form.showMessageBox), msg3);
             form.Invoke(new Form1.button_START_Click_CALL(form.button_START_Click), null, null);

@@ -115,6 +115,11 @@ public class Form1Tests : IDisposable
 
         Find<TextBox>("textBox_size").Text = "2,5";
         Assert.True(Find<Button>("button_START").Enabled);
+
+        // Relative paths with the same first letter name no drive and are still taken.
+        Directory.SetCurrentDirectory(Path.GetTempPath());
+        Enter(Path.GetFileName(dir), Path.Combine(Path.GetFileName(dir), "out"), "1");
+        Assert.True(Find<Button>("button_START").Enabled);
     }
 
     [Fact]
@@ -159,6 +164,11 @@ public class Form1Tests : IDisposable
         Assert.Equal(4, Directory.GetFiles(dest, "*", SearchOption.AllDirectories).Length);
         Assert.Equal(4, Find<ProgressBar>("progressBar").Maximum);
         Assert.Equal(new[] { "Ready" }, dialogs.Select(d => d.Text));
+
+        // The root as source has no folder name: its parts are "_1", "_2", ...
+        string file = Path.Combine(source, "x.bin");
+        new FilesBinPackerAndCopy(new List<FileContainer> { new FileContainer(file) }, Path.GetPathRoot(file), dest, 1000000, form, false).binPackAndCopy();
+        Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(dest, "_1") + file));
     }
 
     [Fact]
@@ -172,6 +182,27 @@ public class Form1Tests : IDisposable
 
         File.AppendAllText(original, "appended");
         Assert.Equal(File.ReadAllBytes(original), File.ReadAllBytes(Path.Combine(dest, "music_1", "a", "p.jpg")));
+    }
+
+    [Fact]
+    public void FileGoneSinceTheScanEndsCopyAndLinkJobsWithAnError()
+    {
+        string gone = Write(Path.Combine(source, "gone.bin"), 1000);
+        Enter(source, dest, "1");
+        for (int i = 0; i < 1000 && !Log.Contains("1 files found"); i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(5);
+        }
+        File.Delete(gone);
+
+        RunJob();
+        Assert.Contains("ERROR: ", Log);
+
+        Find<CheckBox>("checkBox_HardLinks").Checked = true;
+        RunJob();
+        Assert.Contains("could not be made", Log);
+        Assert.Empty(dialogs);
     }
 
     [Fact]
