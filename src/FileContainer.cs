@@ -20,7 +20,7 @@ namespace DirectorySlicer
                 FileInfo info = new FileInfo(path);
                 size = info.Length;
             }
-            catch (Exception e)
+            catch (Exception)
             {
             }
         }

@@ -173,11 +173,11 @@ namespace DirectorySlicer
             beforeStartChecks.Remove(textBox_size);
             try
             {
-                float sizeMax = float.Parse(textBox_size.Text.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
+                float.Parse(textBox_size.Text.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
                 beforeStartChecks.Add(textBox_size, true);
                 textBox_size.BackColor = Color.Empty;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 beforeStartChecks.Add(textBox_size, false);
                 textBox_size.BackColor = Color.OrangeRed;
