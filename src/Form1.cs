@@ -93,8 +93,7 @@ namespace DirectorySlicer
                 try
                 {
                     DriveInfo info = new DriveInfo("" + textBox_sourcePath.Text[0]);
-                    String format = info.DriveFormat.ToString();
-                    if (format == "NTFS")
+                    if (info.DriveFormat == "NTFS")
                     {
                         checkBox_HardLinks.Enabled = true;
                         checkBox_HardLinks.Checked = true;
