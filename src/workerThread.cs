@@ -138,15 +138,15 @@ namespace DirectorySlicer
 
         public static long convertMBToByte(float size)
         {
-            return (long)((size*1000.0f)*1000.0f);
+            return (long)(size * 1000.0f * 1000.0f);
         }
         public static long convertGBToByte(float size)
         {
-            return (long)((((size * 1000.0f) * 1000.0f) * 1000.0f));
+            return (long)(size * 1000.0f * 1000.0f * 1000.0f);
         }
         public static long convertTBToByte(float size)
         {
-            return (long)((((size * 1000.0f) * 1000.0f) * 1000.0f) * 1000.0f);
+            return (long)(size * 1000.0f * 1000.0f * 1000.0f * 1000.0f);
         }
     }
 }
